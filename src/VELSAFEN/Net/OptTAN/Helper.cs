@@ -212,12 +212,18 @@ namespace VELSAFEN.Net.OptTAN
             // All allowed characters are ASCII, so their UTF-8 bytes equal their char codes and
             // can be compared directly.
             Byte[] allowed = Encoding.UTF8.GetBytes( strAllowed );
-            // The nine extra entries stay 0, so a '\0' in the input also passes.
+            // The nine extra entries hold the characters that utf82zka maps from ("utf8"), or those
+            // it maps to (any other encoding).
             int[] isAllowed = new int[allowed.Length + 9];
+            string strMapped = ( inputEncoding == "utf8" ) ? "€ÄÖÜ£äöüß" : "$[\\]^{|}~";
 
             for ( int i = 0; i < allowed.Length; i++ )
             {
                 isAllowed[i] = allowed[i];
+            }
+            for ( int i = 0; i < strMapped.Length; i++ )
+            {
+                isAllowed[allowed.Length + i] = strMapped[i];
             }
 
             for ( int i = 0; i < input.Length; i++ )

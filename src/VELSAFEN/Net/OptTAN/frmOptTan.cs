@@ -508,10 +508,10 @@ namespace VELSAFEN.Net.OptTAN
                 }
             }
 
-            // Message 1025 is WM_USER + 1 and is handled only while pinned. LParam packs x in the
+            // Message 1025 is WM_USER + 1 and is handled only while not pinned. LParam packs x in the
             // low word and width in the high word; WParam packs y and height. Example: LParam (800
             // << 16) | 100 gives x = 100, width = 800.
-            if ( msg.Msg == 1025 && !String.IsNullOrEmpty( m_sPosition ) )
+            if ( msg.Msg == 1025 && String.IsNullOrEmpty( m_sPosition ) )
             {
                 Rectangle wndRect = new Rectangle(
                     msg.LParam.ToInt32() & 0xFFFF, 
