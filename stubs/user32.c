@@ -3,7 +3,6 @@
  * user32. Built into libuser32.so, which Mono loads for "user32.dll". It keeps no menu: each
  * call succeeds and writes one line to stderr naming the call and the item.
  */
-#include <stdint.h>
 #include <stdio.h>
 
 void *GetSystemMenu( void *hWnd, int bRevert )
@@ -12,7 +11,7 @@ void *GetSystemMenu( void *hWnd, int bRevert )
     return bRevert ? NULL : hWnd;
 }
 
-int AppendMenu( void *hMenu, int uFlags, intptr_t uIDNewItem, const char *lpNewItem )
+int AppendMenu( void *hMenu, int uFlags, int uIDNewItem, const char *lpNewItem )
 {
     if ( uFlags & 0x0800 )
     {
@@ -20,7 +19,7 @@ int AppendMenu( void *hMenu, int uFlags, intptr_t uIDNewItem, const char *lpNewI
     }
     else
     {
-        fprintf( stderr, "user32 stand-in: AppendMenu(%ld, \"%s\")\n", (long)uIDNewItem, lpNewItem );
+        fprintf( stderr, "user32 stand-in: AppendMenu(%d, \"%s\")\n", uIDNewItem, lpNewItem );
     }
     return 1;
 }

@@ -11,8 +11,8 @@ using Xunit;
 namespace VELSAFEN.Net.OptTAN.Tests
 {
     /// <summary>
-    /// A shown host window, as the banking program has, and the removal of the values that the
-    /// flicker window stores.
+    /// A shown host window, as the banking program has. The values that the flicker window stores
+    /// are removed before and after each test.
     /// </summary>
     public abstract class WindowTest : IDisposable
     {
@@ -24,6 +24,7 @@ namespace VELSAFEN.Net.OptTAN.Tests
 
         protected WindowTest()
         {
+            RemoveOptions();
             m_aHost.StartPosition = FormStartPosition.Manual;
             m_aHost.SetBounds( 50, 50, 400, 300 );
             m_aHost.Show();
@@ -65,7 +66,11 @@ namespace VELSAFEN.Net.OptTAN.Tests
                 aForm.Dispose();
             }
             m_aHost.Dispose();
+            RemoveOptions();
+        }
 
+        private static void RemoveOptions()
+        {
             using ( RegistryKey aKey = Registry.CurrentUser.CreateSubKey( OptionsKey ) )
             {
                 foreach ( string sName in s_aOptions )
