@@ -34,7 +34,7 @@ namespace VELSAFEN.Net.OptTAN
 
         /// <summary>
         /// Creates the form on first use and reuses it afterwards. The code is set before Show, so
-        /// the first frames shown already carry it.
+        /// the first frames shown already carry it; a form already shown only takes the new code.
         /// </summary>
         public void ShowFlicker(IntPtr aParent, string sCode)
         {
@@ -46,7 +46,10 @@ namespace VELSAFEN.Net.OptTAN
             m_aForm.SetCode(sCode);
 
             IWin32Window aWnd = new Win32Parent(aParent);
-            m_aForm.Show(aWnd);
+            if (!m_aForm.Visible)
+            {
+                m_aForm.Show(aWnd);
+            }
         }
 
         public void ShowFlicker(IntPtr aParent)
@@ -55,14 +58,13 @@ namespace VELSAFEN.Net.OptTAN
         }
 
         /// <summary>
-        /// Dropping the reference means the next call builds a new form instead of reusing the
-        /// hidden one.
+        /// Closing disposes the form, so the next call builds a new one.
         /// </summary>
         public void HideFlicker()
         {
             if (m_aForm != null)
             {
-                m_aForm.Hide();
+                m_aForm.Close();
             }
 
             m_aForm = null;

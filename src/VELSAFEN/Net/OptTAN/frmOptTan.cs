@@ -337,6 +337,7 @@ namespace VELSAFEN.Net.OptTAN
             if ( courseKey != null )
             {
                 sValue = courseKey.GetValue( sName ) as string;
+                courseKey.Close();
             }
             if ( sValue == null )
             {
@@ -345,6 +346,7 @@ namespace VELSAFEN.Net.OptTAN
                 if ( courseKey != null )
                 {
                     sValue = courseKey.GetValue( sName ) as string;
+                    courseKey.Close();
                 }
             }
             if ( sValue == null )
@@ -369,11 +371,13 @@ namespace VELSAFEN.Net.OptTAN
                 courseKey = aKey.OpenSubKey( m_sRegistryKeyMineZo, true );
                 if ( courseKey == null )
                 {
-                    aKey.CreateSubKey( m_sRegistryKeyMineZo );
+                    courseKey = aKey.CreateSubKey( m_sRegistryKeyMineZo );
                 }
+                courseKey.Close();
                 courseKey = aKey.CreateSubKey( m_sRegistryKeyVELSAFEN );
             }
             courseKey.SetValue( sName, sValue );
+            courseKey.Close();
         }
 
         private void frmOptTan_SizeChanged( object sender, EventArgs e )
