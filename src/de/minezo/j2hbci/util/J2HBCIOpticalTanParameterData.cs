@@ -16,10 +16,6 @@ namespace de.minezo.j2hbci.util
         private string m_sBDE2 = "";
         private string m_sBDE3 = "";
 
-        public J2HBCIOpticalTanParameterData()
-        {
-        }
-
         public int Version
         {
             get { return m_nVersion; }
