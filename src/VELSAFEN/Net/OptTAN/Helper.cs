@@ -36,24 +36,22 @@ namespace VELSAFEN.Net.OptTAN
         /// </summary>
         public static string intToHex( int input )
         {
-            string s2 = input.ToString( "X" );
-            string result = s2.ToUpper();
-            return result;
+            return input.ToString( "X" );
         }
 
         public static byte HexVal( char c )
         {
             if ( c >= '0' && c <= '9' )
             {
-                return (byte)( Convert.ToByte( c ) - Convert.ToByte( '0' ) );
+                return (byte)( c - '0' );
             }
             if ( c >= 'A' && c <= 'F' )
             {
-                return (byte)( Convert.ToByte( c ) - Convert.ToByte( 'A' ) + 10 );
+                return (byte)( c - 'A' + 10 );
             }
             if ( c >= 'a' && c <= 'f' )
             {
-                return (byte)( Convert.ToByte( c ) - Convert.ToByte( 'a' ) + 10 );
+                return (byte)( c - 'a' + 10 );
             }
             throw new Exception( "Illegal characer in hexstring" );
         }
@@ -101,8 +99,7 @@ namespace VELSAFEN.Net.OptTAN
         /// </summary>
         public static string toBin( int i )
         {
-            String s = Convert.ToString( i + 16, 2 );
-            return s.Substring( 1, 4 );
+            return Convert.ToString( i + 16, 2 ).Substring( 1, 4 );
         }
 
         /// <summary>
@@ -137,24 +134,21 @@ namespace VELSAFEN.Net.OptTAN
             {
                 sum = 10 - sum;
             }
-            String s = intToHex( sum );
-            return s;
+            return intToHex( sum );
         }
         
         // Compute xor of all hex digits, one char at a time.
         public static string compXor( string input )
         {
-            int str = 0;
-            int length = input.Length;
-            for ( int i = 0; i < length; i++ )
+            int xor = 0;
+            for ( int i = 0; i < input.Length; i++ )
             {
-                str ^= hexToInt( input.Substring( i, 1 ) );
+                xor ^= hexToInt( input.Substring( i, 1 ) );
             }
 
             // The result is one hex digit: "1A" gives 1 ^ 10 = 11, which is "B". Empty input gives
             // "0".
-            String s = intToHex( str );
-            return s;
+            return intToHex( xor );
         }
 
         /// <summary>
