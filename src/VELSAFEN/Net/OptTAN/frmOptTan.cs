@@ -330,23 +330,23 @@ namespace VELSAFEN.Net.OptTAN
         public virtual string GetOptions( string sName )
         {
             string sValue = null;
-            RegistryKey courseKey;
+            RegistryKey aSubKey;
 
             RegistryKey aKey = Registry.CurrentUser;
-            courseKey = aKey.OpenSubKey( m_sRegistryKeyVELSAFEN );
-            if ( courseKey != null )
+            aSubKey = aKey.OpenSubKey( m_sRegistryKeyVELSAFEN );
+            if ( aSubKey != null )
             {
-                sValue = courseKey.GetValue( sName ) as string;
-                courseKey.Close();
+                sValue = aSubKey.GetValue( sName ) as string;
+                aSubKey.Close();
             }
             if ( sValue == null )
             {
                 aKey = Registry.LocalMachine;
-                courseKey = aKey.OpenSubKey( m_sRegistryKeyVELSAFEN );
-                if ( courseKey != null )
+                aSubKey = aKey.OpenSubKey( m_sRegistryKeyVELSAFEN );
+                if ( aSubKey != null )
                 {
-                    sValue = courseKey.GetValue( sName ) as string;
-                    courseKey.Close();
+                    sValue = aSubKey.GetValue( sName ) as string;
+                    aSubKey.Close();
                 }
             }
             if ( sValue == null )
@@ -362,22 +362,22 @@ namespace VELSAFEN.Net.OptTAN
         /// </summary>
         public virtual void SetOptions( string sName, string sValue )
         {
-            RegistryKey courseKey;
+            RegistryKey aSubKey;
 
             RegistryKey aKey = Registry.CurrentUser;
-            courseKey = aKey.OpenSubKey( m_sRegistryKeyVELSAFEN, true );
-            if ( courseKey == null )
+            aSubKey = aKey.OpenSubKey( m_sRegistryKeyVELSAFEN, true );
+            if ( aSubKey == null )
             {
-                courseKey = aKey.OpenSubKey( m_sRegistryKeyMineZo, true );
-                if ( courseKey == null )
+                aSubKey = aKey.OpenSubKey( m_sRegistryKeyMineZo, true );
+                if ( aSubKey == null )
                 {
-                    courseKey = aKey.CreateSubKey( m_sRegistryKeyMineZo );
+                    aSubKey = aKey.CreateSubKey( m_sRegistryKeyMineZo );
                 }
-                courseKey.Close();
-                courseKey = aKey.CreateSubKey( m_sRegistryKeyVELSAFEN );
+                aSubKey.Close();
+                aSubKey = aKey.CreateSubKey( m_sRegistryKeyVELSAFEN );
             }
-            courseKey.SetValue( sName, sValue );
-            courseKey.Close();
+            aSubKey.SetValue( sName, sValue );
+            aSubKey.Close();
         }
 
         private void frmOptTan_SizeChanged( object sender, EventArgs e )
@@ -488,10 +488,9 @@ namespace VELSAFEN.Net.OptTAN
 
         protected override void WndProc( ref Message msg )
         {
-            if ( msg.Msg == (int)WinAPI.WM_SYSCOMMAND )
+            if ( msg.Msg == WinAPI.WM_SYSCOMMAND )
             {
-                IntPtr wParam = msg.WParam;
-                int nWParamID = wParam.ToInt32();
+                int nWParamID = msg.WParam.ToInt32();
 
                 if ( nWParamID == m_PinWindowID )
                 {
