@@ -112,7 +112,7 @@ namespace VELSAFEN.Net.OptTAN
             // 29 in all.
             List<string> aCodes = new List<string>();
             int state = ST_MAIN_SYNC;
-            int mtype = ST_MAIN_SYNC;
+            int clkState = ST_CLK1_UP_TRANS;
             int clk1 = 1;
             int clk2 = 0;
 
@@ -126,37 +126,37 @@ namespace VELSAFEN.Net.OptTAN
                 switch ( state )
                 {
                     case ST_MAIN_SYNC:
-                        switch ( mtype )
+                        switch ( clkState )
                         {
-                            case ST_MAIN_SYNC:
+                            case ST_CLK1_UP_TRANS:
 
                                 data = ( i == 0 ) ? SYNC2 : SYNC1;
                                 setOpttan( aCodes, clk1, clk2, data );
-                                mtype = ST_MAIN_TRANS;
+                                clkState = ST_CLK2_UP_TRANS;
                                 ++i;
                                 // The fourth sync nibble exits after its first frame: the state
                                 // moves to data and i restarts at 0.
                                 if ( i == 4 )
                                 {
                                     state = ST_MAIN_TRANS;
-                                    mtype = ST_MAIN_SYNC;
+                                    clkState = ST_CLK1_UP_TRANS;
                                     i = 0;
                                 }
                                 break;
 
-                            case ST_MAIN_TRANS:
+                            case ST_CLK2_UP_TRANS:
                                 setOpttan( aCodes, clk1, clk2, data );
-                                mtype = ST_CLK1_DN_TRANS;
+                                clkState = ST_CLK1_DN_TRANS;
                                 break;
 
                             case ST_CLK1_DN_TRANS:
                                 setOpttan( aCodes, clk2, clk2, data );
-                                mtype = ST_CLK2_DN_TRANS;
+                                clkState = ST_CLK2_DN_TRANS;
                                 break;
 
                             case ST_CLK2_DN_TRANS:
                                 setOpttan( aCodes, clk2, clk2, data );
-                                mtype = ST_MAIN_SYNC;
+                                clkState = ST_CLK1_UP_TRANS;
                                 break;
 
                             default:
@@ -166,26 +166,26 @@ namespace VELSAFEN.Net.OptTAN
                         break;
 
                     case ST_MAIN_TRANS:
-                        switch ( mtype )
+                        switch ( clkState )
                         {
-                            case ST_MAIN_SYNC:
+                            case ST_CLK1_UP_TRANS:
                                 setOpttan( aCodes, clk1, clk2, input.Substring( i, 1 ) );
-                                mtype = ST_MAIN_TRANS;
+                                clkState = ST_CLK2_UP_TRANS;
                                 break;
 
-                            case ST_MAIN_TRANS:
+                            case ST_CLK2_UP_TRANS:
                                 setOpttan( aCodes, clk1, clk2, input.Substring( i, 1 ) );
-                                mtype = ST_CLK1_DN_TRANS;
+                                clkState = ST_CLK1_DN_TRANS;
                                 break;
 
                             case ST_CLK1_DN_TRANS:
                                 setOpttan( aCodes, clk2, clk2, input.Substring( i, 1 ) );
-                                mtype = ST_CLK2_DN_TRANS;
+                                clkState = ST_CLK2_DN_TRANS;
                                 break;
 
                             case ST_CLK2_DN_TRANS:
                                 setOpttan( aCodes, clk2, clk2, input.Substring( i, 1 ) );
-                                mtype = ST_MAIN_SYNC;
+                                clkState = ST_CLK1_UP_TRANS;
                                 ++i;
                                 break;
                         }
