@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VELSAFEN.Net.OptTAN;
 using de.minezo.j2hbci.util;
 
 namespace VELSAFEN.Net.OptTAN
@@ -91,7 +90,7 @@ namespace VELSAFEN.Net.OptTAN
         {
             if (m_aForm == null)
             {
-                m_aForm = new VELSAFEN.Net.OptTAN.frmOptTan();
+                m_aForm = new frmOptTan();
             }
 
             return m_aForm.Width;
@@ -101,7 +100,7 @@ namespace VELSAFEN.Net.OptTAN
         {
             if (m_aForm == null)
             {
-                m_aForm = new VELSAFEN.Net.OptTAN.frmOptTan();
+                m_aForm = new frmOptTan();
             }
 
             return m_aForm.Height;
